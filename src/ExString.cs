@@ -398,19 +398,19 @@ namespace ExString
         public static string PadCenter( this string s, int totalWidth, char paddingChar = ' ' )
         {
             // A negative totalWidth skips this early return and falls through to the padding
-            // calls. For "abc" and -1, max is 1, PadLeft returns "abc" unchanged, and PadRight(-1)
+            // calls. For "abc" and -1, leftWidth is 1, PadLeft returns "abc" unchanged, and PadRight(-1)
             // then throws ArgumentOutOfRangeException. A width equal to the length also falls
             // through, but both pads leave the string as it is.
             if ( totalWidth >= 0 && totalWidth < s.Length )
                 return s;
 
-            // Both p and max are derived here. For "ab" and width 7, p is 5 and max is 2 + 2 = 4.
-            // PadLeft(4) gives "  ab" and PadRight(7) gives "  ab   ". When p is odd, integer
+            // Both padding and leftWidth are derived here. For "ab" and width 7, padding is 5 and leftWidth is 2 + 2 = 4.
+            // PadLeft(4) gives "  ab" and PadRight(7) gives "  ab   ". When padding is odd, integer
             // division puts the extra padding character on the right.
-            int p = (totalWidth - s.Length);
-            int max = (p / 2) + s.Length;
+            int padding = (totalWidth - s.Length);
+            int leftWidth = (padding / 2) + s.Length;
 
-            return s.PadLeft(max, paddingChar).PadRight(totalWidth, paddingChar);
+            return s.PadLeft(leftWidth, paddingChar).PadRight(totalWidth, paddingChar);
         }
 
         #endregion
